@@ -38,14 +38,17 @@ public class AdsManager : MonoBehaviour
 
     void initAdmob()
     {
-        // Calling this again, e.g. from Loading through LoadAds, adds the same handlers a second
-        // time, so each event then runs them twice.
-        ad = admob.Admob.Instance();
+        // The handlers are added on the first call only, so that calling this again, e.g. from
+        // Loading through LoadAds, does not run each event twice.
+        if (ad == null)
+        {
+            ad = admob.Admob.Instance();
 
-        ad.bannerEventHandler += onBannerEvent;
-        ad.interstitialEventHandler += onInterstitialEvent;
-        ad.rewardedVideoEventHandler += onRewardedVideoEvent;
-        ad.nativeBannerEventHandler += onNativeBannerEvent;
+            ad.bannerEventHandler += onBannerEvent;
+            ad.interstitialEventHandler += onInterstitialEvent;
+            ad.rewardedVideoEventHandler += onRewardedVideoEvent;
+            ad.nativeBannerEventHandler += onNativeBannerEvent;
+        }
         ad.initAdmob(BannerID, IntID);
         ad.setGender(AdmobGender.MALE);
         // adk is built here but never passed to the SDK.

@@ -166,6 +166,7 @@ public class ArcherSelection : MonoBehaviour
 
 	public void ok ()
 	{
+		NotEnoughCoins.SetActive (false);
 	}
 
 	public void UpdateSpec (int index)

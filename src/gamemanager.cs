@@ -501,6 +501,9 @@ public class gamemanager : MonoBehaviour
 
     public void env()
     {
+        // One of the three skyboxes at random for each run.
+        Material[] skyboxes = { skybox1, skybox2, skybox3 };
+        RenderSettings.skybox = skyboxes[UnityEngine.Random.Range(0, skyboxes.Length)];
     }
 
 

@@ -154,22 +154,20 @@ public class horsecontroller2 : MonoBehaviour {
                         {
                             return;
                         }
-                    }
-                    // This animator block sits outside the death.bound check, so after death a
-                    // right swipe can still set turn flags.
-                    if (anim.GetCurrentAnimatorStateInfo(0).IsName("down"))
-                    {
-                        anim.SetBool("turnr", true);
-                        anim.SetBool("down", false);
-                    }
-                    else if (anim.GetCurrentAnimatorStateInfo(0).IsName("jump"))
-                    {
-                        anim.SetBool("turnr", false);
-                    }
-                    else
-                    {
+                        if (anim.GetCurrentAnimatorStateInfo(0).IsName("down"))
+                        {
+                            anim.SetBool("turnr", true);
+                            anim.SetBool("down", false);
+                        }
+                        else if (anim.GetCurrentAnimatorStateInfo(0).IsName("jump"))
+                        {
+                            anim.SetBool("turnr", false);
+                        }
+                        else
+                        {
 
-                        anim.SetBool("turnr", true);
+                            anim.SetBool("turnr", true);
+                        }
                     }
 
                 }
@@ -232,8 +230,7 @@ public class horsecontroller2 : MonoBehaviour {
                             anim.SetBool("jump", true);
                             Invoke("run", .1f);
                         }
-                        // The lift lasts 0.6 s, then fall resets y to 15.85. The up-arrow path
-                        // does not schedule this, so its lift is never undone.
+                        // The lift lasts 0.6 s, then fall resets y to 15.85.
                         Invoke("fall", .6f);
                         audiocomponent.PlayOneShot(jump, 0.7f);
                     }
@@ -339,6 +336,7 @@ public class horsecontroller2 : MonoBehaviour {
                 anim.SetBool("running", false);
                 anim.SetBool("jump", true);
                 Invoke("run", .1f);
+                Invoke("fall", .6f);
             }
                 
 

@@ -76,9 +76,7 @@ public class mainmenumanager : MonoBehaviour
 				PlayerPrefs.SetInt("totalcoins",PlayerPrefs.GetInt("totalcoins")-500);
 				PlayerPrefs.SetInt("horse2",1);
 				checkhorselock();
-				// Only this branch re-shows the stored horse and does not switch to the one just
-				// bought, unlike the branches for slots 2 to 7.
-				clickonhorseselection(PlayerPrefs.GetInt("horseselected"));
+				clickonhorseselection(index);
 			}
 			else{
                 horsecoinend.SetActive(true);
