@@ -204,8 +204,9 @@ public class RuleTests
 		game.Run ("scene horse2", "wait 1");
 		death.bound = true;
 		game.Run ("swipe 300 300 500 300", "wait 0.5");
-		Assert.DoesNotContain ("turnr=True", game.Run ("show horsecontroller2"));
-		Assert.DoesNotContain ("temp=True", game.Run ("show horsecontroller2"));
+		string horse = game.Run ("show horsecontroller2");
+		Assert.DoesNotContain ("turnr=True", horse);
+		Assert.DoesNotContain ("temp=True", horse);
 	}
 
 	[Fact]
