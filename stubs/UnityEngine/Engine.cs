@@ -141,8 +141,7 @@ namespace UnityEngine
 				copy.gameObject = clone;
 				copy.awoken = copy.started = copy.live = false;
 				clone.components.Add (copy);
-				if (copy is MonoBehaviour)
-					scripts.Add (copy);
+				Register (copy);
 			}
 			foreach (var child in original.transform.children)
 				Clone (child.gameObject, clone.transform);
