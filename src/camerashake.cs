@@ -16,7 +16,7 @@ public class camerashake : MonoBehaviour
     void Start()
     {
         // cam must be assigned before Start runs.
-        startposition = cam.position;
+        startposition = cam.localPosition;
         initialduration = duration;
 
         
@@ -25,9 +25,22 @@ public class camerashake : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Offsets add to the current position, not startposition, so each frame moves up to power
-        // units (0.1) and the movement accumulates.
-        cam.position = cam.position + Random.insideUnitSphere * power;
+        // Each frame of a shake puts cam up to power units (0.1) from startposition; once duration
+        // has run out, cam goes back there and the shake ends.
+        if (shouldshake)
+        {
+            if (duration > 0)
+            {
+                cam.localPosition = startposition + Random.insideUnitSphere * power;
+                duration -= Time.deltaTime * slowdownamount;
+            }
+            else
+            {
+                shouldshake = false;
+                duration = initialduration;
+                cam.localPosition = startposition;
+            }
+        }
 
        
     }

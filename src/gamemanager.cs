@@ -241,9 +241,9 @@ public class gamemanager : MonoBehaviour
         // The bar mirrors the shared death.fillamount value each frame before the drain step below
         // changes it.
         coinbar.fillAmount = (death.fillamount);
-        // The boost ticks only on every 8th frame. At 60 fps that is 7.5 ticks a second, so a full
-        // bar of 1.0 lasts 50 ticks (about 6.7 s) and pays 50 coins.
-        if (Time.frameCount % interval == 0)
+        // The boost ticks only on every 8th frame, and not while paused. At 60 fps that is 7.5 ticks
+        // a second, so a full bar of 1.0 lasts 50 ticks (about 6.7 s) and pays 50 coins.
+        if (Time.frameCount % interval == 0 && Time.timeScale > 0)
         {
 
             if (death.coinboost == true)

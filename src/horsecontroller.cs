@@ -212,6 +212,7 @@ public class horsecontroller: MonoBehaviour
                 // jump.
                 isjump = false;
             }
+            GetComponent<AudioSource>().enabled = true;
 
         }
         else
@@ -231,6 +232,10 @@ public class horsecontroller: MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.UpArrow))
         {
+            if (controller.isGrounded)
+            {
+                isjump = true;
+            }
             jump();
         }
 
@@ -356,6 +361,7 @@ public class horsecontroller: MonoBehaviour
         else
         {
             gameplaycam.GetComponent<camerashake>().enabled = true;
+            camerashake.shouldshake = true;
             Invoke("camshakefalse", 0.2f);
         }
 
@@ -393,6 +399,7 @@ public class horsecontroller: MonoBehaviour
         else
         {
             gameplaycam.GetComponent<camerashake>().enabled = true;
+            camerashake.shouldshake = true;
             Invoke("camshakefalse", 0.2f);
         }
 

@@ -93,15 +93,16 @@ public class horsecontroller2 : MonoBehaviour {
                         // Clears "turnl" 0.3 s later so the turn animation plays once instead of
                         // looping.
                         Invoke("turnlfalse", 0.3f);
-                        previousplayerpos = playerPosInt;
                         if (playerPosInt == 1)
                         {
                             targetPosition = new Vector3(99f, 15.85f, -64.5f);
+                            previousplayerpos = playerPosInt;
                             playerPosInt = 0;
                         }
                         else if (playerPosInt == 0)
                         {
                             targetPosition = new Vector3(99f, 15.85f, -64.18f);
+                            previousplayerpos = playerPosInt;
                             playerPosInt = -1;
                         }
                         else
@@ -139,15 +140,16 @@ public class horsecontroller2 : MonoBehaviour {
 
                         anim.SetBool("temp", true);
                         Invoke("turnrfalse", 0.3f);
-                        previousplayerpos = playerPosInt;
                         if (playerPosInt == -1)
                         {
                             targetPosition = new Vector3(99f, 15.85f, -64.5f);
+                            previousplayerpos = playerPosInt;
                             playerPosInt = 0;
                         }
                         else if (playerPosInt == 0)
                         {
                             targetPosition = new Vector3(99f, 15.85f, -64.784f);
+                            previousplayerpos = playerPosInt;
                             playerPosInt = 1;
                         }
                         else
@@ -249,15 +251,16 @@ public class horsecontroller2 : MonoBehaviour {
                 audiocomponent.PlayOneShot(turn, 1f);
                 anim.SetBool("temp", true);
                 Invoke("turnlfalse", 0.3f);
-                previousplayerpos = playerPosInt;
                 if (playerPosInt == 1)
                 {
                     targetPosition = new Vector3(99f, 15.85f, -64.5f);
+                    previousplayerpos = playerPosInt;
                     playerPosInt = 0;
                 }
                 else if (playerPosInt == 0)
                 {
                     targetPosition = new Vector3(99f, 15.85f, -64.18f);
+                    previousplayerpos = playerPosInt;
                     playerPosInt = -1;
                 }
                 else
@@ -292,15 +295,16 @@ public class horsecontroller2 : MonoBehaviour {
 
                 anim.SetBool("temp", true);
                 Invoke("turnrfalse", 0.3f);
-                previousplayerpos = playerPosInt;
                 if (playerPosInt == -1)
                 {
                     targetPosition = new Vector3(99f, 15.85f, -64.5f);
+                    previousplayerpos = playerPosInt;
                     playerPosInt = 0;
                 }
                 else if (playerPosInt == 0)
                 {
                     targetPosition = new Vector3(99f, 15.85f, -64.784f);
+                    previousplayerpos = playerPosInt;
                     playerPosInt = 1;
                 }
                 else

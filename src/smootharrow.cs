@@ -38,12 +38,12 @@ public class smootharrow : MonoBehaviour
 
 
 	/// <summary>
-	/// targetindex is never advanced while its child exists, so the camera stays on one target. The
-	/// last child is never a target, and with zero or one child nothing happens.
+	/// targetindex is never advanced while its child exists, so the camera stays on one target. With
+	/// no child nothing happens.
 	/// </summary>
 	void LateUpdate () {
 		//If the camera is still moving around to each children
-		if(targetindex < children.Length - 1)
+		if(targetindex < children.Length)
 		{
 
 			//If the position doesnt exist
@@ -51,6 +51,7 @@ public class smootharrow : MonoBehaviour
 			{
 				// A destroyed child moves the index on one step only per frame.
 				targetindex++;
+				return;
 			}
 
 

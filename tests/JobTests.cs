@@ -245,6 +245,7 @@ public class JobTests
 		Assert.True (player.position.y > 0.2f);
 		game.Run ("wait 1");
 		Assert.Equal (0, player.position.y);
+		Assert.True (player.GetComponent<AudioSource> ().enabled);
 		game.Run ("key DownArrow");
 		Assert.Contains ("shoot=True", game.Run ("show man"));
 		Assert.Contains ("shoot=False", game.Run ("wait 0.5", "show man"));
@@ -320,10 +321,19 @@ public class JobTests
 		Vector3 cam = Find ("cam").transform.position;
 		game.Run ("wait 0.05");
 		Assert.NotEqual (cam, Find ("cam").transform.position);
+		game.Run ("wait 0.3");
+		Assert.Equal (cam, Find ("cam").transform.position);
 
 		Find ("deathcam").transform.position = new Vector3 (10, 0, 10);
 		game.Run ("click death.gameover", "wait 2");
 		Assert.Contains ("rot=(0, 270, 0)", game.Run ("show deathcam"));
+
+		game = Ride ();
+		Transform targets = Find ("mytargets").transform;
+		UnityEngine.Object.Destroy (targets.GetChild (0).gameObject);
+		UnityEngine.Object.Destroy (targets.GetChild (1).gameObject);
+		Find ("deathcam").transform.position = new Vector3 (10, 0, 30);
+		Assert.Contains ("rot=(0, 270, 0)", game.Run ("wait 0.1", "click death.gameover", "wait 2", "show deathcam"));
 
 		game = new Game ();
 		game.Run ("wait 4.1");

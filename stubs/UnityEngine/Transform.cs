@@ -6,7 +6,7 @@ namespace UnityEngine
 {
 	public class Transform : Component
 	{
-		internal Vector3 localPosition;
+		public Vector3 localPosition { get; set; }
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform> ();
 
