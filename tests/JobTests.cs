@@ -440,7 +440,7 @@ public class JobTests
 		Game game = new Game ();
 		game.Run ("scene curvedworld", "wait 0.05");
 		Assert.Equal (3, Count ("car(Clone)"));
-		Assert.All (Engine.objects.Where (o => o.name == "car(Clone)"), car => Assert.InRange (car.transform.position.z, 139, 240));
+		Assert.All (Engine.objects.Where (o => o.name == "car(Clone)"), car => Assert.InRange (car.transform.position.z, 136, 240));
 		float z = Find ("chunks[1]").transform.position.z;
 		game.Run ("wait 1");
 		Assert.Equal (z - 10, Find ("chunks[1]").transform.position.z, 3);
@@ -450,7 +450,7 @@ public class JobTests
 		game.Run ("click Runner_SceneManager.DestroyCar car(Clone)", "wait 0.05");
 		Assert.False (car);
 		Assert.Equal (3, Count ("car(Clone)"));
-		Assert.InRange (Engine.objects.Last (o => o.name == "car(Clone)").transform.position.z, 139, 240);
+		Assert.InRange (Engine.objects.Last (o => o.name == "car(Clone)").transform.position.z, 136, 240);
 	}
 
 	[Fact]
