@@ -12,11 +12,11 @@ public class Loading : MonoBehaviour {
     IEnumerator Load() {
         // Waits 1 second before loading ads, then 3 more before switching scenes, giving the SDKs
         // time to start.
-        yield return new WaitForSeconds(01);
+        yield return new WaitForSeconds(1);
         AdsManager.Instance.LoadAds();
         yield return new WaitForSeconds(3);
         // The AdsManager object must persist across scenes, or Instance will refer to a destroyed
         // object in Menu.
-        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("Menu");
+        SceneManager.LoadSceneAsync("Menu");
     }
 }

@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class envirnoment : MonoBehaviour {
 
-	public envirnoment() {}
-	
 	void Start () {
 	}
 

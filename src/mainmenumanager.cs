@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine;
 using UnityEngine.SceneManagement;
 using GoogleMobileAds.Api;
 using UnityEngine.Advertisements;
