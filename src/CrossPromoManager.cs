@@ -53,9 +53,9 @@ public class CrossPromoManager : MonoBehaviour {
 		// The index argument is ignored; the active panel is read from PlayerPrefs instead.
 		for (int i = 0; i < _GameDataPause.Length; i++) {
 			if (i == PlayerPrefs.GetInt ("CrossEnable")) {
-				_GameDataPause [i].gameObject.SetActive (true);
+				_GameDataPause [i].SetActive (true);
 			} else {
-				_GameDataPause [i].gameObject.SetActive (false);
+				_GameDataPause [i].SetActive (false);
 			}
 		}
 	}

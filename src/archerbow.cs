@@ -27,6 +27,6 @@ public class archerbow : MonoBehaviour {
     }
     public void instantiatearrow() {
         // The spawned arrow takes the prefab's own rotation, not the rotation of arrowinspos.
-        GameObject obj = Instantiate(arrowprefab, arrowinspos.position,arrowprefab.gameObject.transform.rotation);
+        Instantiate(arrowprefab, arrowinspos.position,arrowprefab.transform.rotation);
     }
 }

@@ -240,7 +240,7 @@ public class gamemanager : MonoBehaviour
 
         // The bar mirrors the shared death.fillamount value each frame before the drain step below
         // changes it.
-        coinbar.fillAmount = (death.fillamount);
+        coinbar.fillAmount = death.fillamount;
         // The boost ticks only on every 8th frame, and not while paused. At 60 fps that is 7.5 ticks
         // a second, so a full bar of 1.0 lasts 50 ticks (about 6.7 s) and pays 50 coins.
         if (Time.frameCount % interval == 0 && Time.timeScale > 0)
@@ -257,7 +257,7 @@ public class gamemanager : MonoBehaviour
                     death.fillamount -= 0.02f;
                     // Each boost tick adds one coin straight to the saved total, not to the run's
                     // count.
-                    PlayerPrefs.SetInt("totalcoins", (PlayerPrefs.GetInt("totalcoins") + 1));
+                    PlayerPrefs.SetInt("totalcoins", PlayerPrefs.GetInt("totalcoins") + 1);
 
                 }
                 else
@@ -351,7 +351,7 @@ public class gamemanager : MonoBehaviour
     {
         // The timer keeps running while paused and only skips the increment, giving 10 points per
         // second of unpaused play.
-        if (!(horsecontroller.scorepause))
+        if (!horsecontroller.scorepause)
         {
             score++;
 

@@ -510,7 +510,7 @@ public class horsecontroller: MonoBehaviour
             activatecointhree();
 
         }
-        else if (other.gameObject.gameObject.tag == "tracktwofalse")
+        else if (other.gameObject.tag == "tracktwofalse")
         {
             speed = speed + 0.1f;
             tracktwo.SetActive(false);

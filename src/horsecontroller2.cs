@@ -371,10 +371,10 @@ public class horsecontroller2 : MonoBehaviour {
         // target.
         transform.position =  Vector3.SmoothDamp(transform.position, targetPosition, ref velocity, smoothTime);
         // First snaps the camera cube to the horse's x and z while keeping its own y.
-        cameracube.gameObject.transform.position = new Vector3(transform.position.x, cameracube.gameObject.transform.position.y, transform.position.z);
+        cameracube.transform.position = new Vector3(transform.position.x, cameracube.transform.position.y, transform.position.z);
 
         // Then moves it 20% of the rest of the way to the horse, so only height trails behind.
-        cameracube.gameObject.transform.position = Vector3.Lerp(cameracube.gameObject.transform.position, new Vector3(transform.position.x,transform.position.y,transform.position.z),0.2f);
+        cameracube.transform.position = Vector3.Lerp(cameracube.transform.position, transform.position,0.2f);
        
     }
     
