@@ -57,7 +57,7 @@ public class mySwipeTest : MonoBehaviour
 						// negated. A straight-up swipe (0,100) gives -90+90=0, which is the
 						// camera's heading. A right swipe gives +90.
 						directrionIndication.eulerAngles = new Vector3 (0, Camera.main.transform.eulerAngles.y +
-							90  + Mathf.Atan2(-swipeVector.y, swipeVector.x) * 180 / 3.1415927f, 0);
+							90  + Mathf.Atan2(-swipeVector.y, swipeVector.x) * Mathf.Rad2Deg, 0);
 						if (Mathf.Abs(direction.x) > Mathf.Abs(direction.y))
 						{
 							swipeType = Vector2.right * Mathf.Sign(direction.x);

@@ -162,7 +162,8 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		internal const float Deg2Rad = MathF.PI / 180, Rad2Deg = 180 / MathF.PI;
+		internal const float Deg2Rad = MathF.PI / 180;
+		public const float Rad2Deg = 180 / MathF.PI;
 
 		public static float Abs (float f) => MathF.Abs (f);
 
