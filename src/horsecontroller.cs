@@ -24,7 +24,7 @@ public class horsecontroller: MonoBehaviour
     public CharacterController controller;
     private Vector2 fp; // First finger position
     private Vector2 lp; // Last finger position
-    private bool oneMOve = false;
+    private bool oneMove = false;
 
     public Animator horse;
     public Animator man;

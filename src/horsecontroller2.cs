@@ -33,7 +33,7 @@ public class horsecontroller2 : MonoBehaviour {
     /// </summary>
     public static float platformBackSpeed;          
 
-    bool  oneMOve;
+    bool  oneMove;
     public GameObject cameracube;
    
     public static float animspeed;
@@ -54,7 +54,7 @@ public class horsecontroller2 : MonoBehaviour {
         // Starting target is the middle lane (z = -64.5) at ground height 15.85, matching
         // playerPosInt = 0.
         targetPosition = new Vector3 (99f, 15.85f, -64.5f);
-        oneMOve = false;
+        oneMove = false;
         previousplayerpos = 0;
     }
     /// <summary>
@@ -239,7 +239,7 @@ public class horsecontroller2 : MonoBehaviour {
                       
                 }
 
-                oneMOve = false;
+                oneMove = false;
 
             }
         }
