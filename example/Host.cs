@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Plays the engine's part: loads the scenes that Scenes builds, starting at Loading, runs frames of
-/// 1/60 s and turns commands (../shared/JOBS.md) into key presses, swipes, button clicks and contacts.
+/// 1/60 s and turns commands (see README) into key presses, swipes, button clicks and contacts.
 /// What the game and the host print goes to the given writer.
 /// </summary>
 public class Host

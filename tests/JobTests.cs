@@ -5,12 +5,12 @@ using Xunit;
 using static Game;
 
 /// <summary>
-/// One test for each job of ../shared/JOBS.md, typed into the host as a player would.
+/// One test for each job of the game, typed into the host as a player would.
 /// </summary>
 public class JobTests
 {
 	[Fact]
-	public void Job01_LoadingStartsTheAdsAndOpensTheMenu ()
+	public void LoadingStartsTheAdsAndOpensTheMenu ()
 	{
 		var game = new Game ();
 		Assert.StartsWith ("scene Loading", game.Run ());
@@ -21,7 +21,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_MenuShowsCoinsPaysAdsAndLeaves ()
+	public void MenuShowsCoinsPaysAdsAndLeaves ()
 	{
 		Game game = Menu ();
 		PlayerPrefs.SetInt ("totalcoins", 7);
@@ -38,7 +38,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_SoundAndMusicSwitches ()
+	public void SoundAndMusicSwitches ()
 	{
 		Game game = Menu ();
 		game.Run ("click MusicManager.Sound");
@@ -56,7 +56,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_HorseShopBuysAndSelectsAHorse ()
+	public void HorseShopBuysAndSelectsAHorse ()
 	{
 		Game game = Menu ();
 		Assert.Contains ("text=\"Bay\"", game.Run ("show NameText"));
@@ -87,7 +87,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_HorseArrowAndBowShops ()
+	public void HorseArrowAndBowShops ()
 	{
 		Game game = Menu ();
 		Assert.True (Active ("horsenames[0]"));
@@ -133,7 +133,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_PowerUpsAreBoughtUpToLevelFour ()
+	public void PowerUpsAreBoughtUpToLevelFour ()
 	{
 		Game game = Menu ();
 		game.Run ("click powerups.clickonbuymagnet");
@@ -156,7 +156,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_CrossPromotionSlidesAndDownloads ()
+	public void CrossPromotionSlidesAndDownloads ()
 	{
 		Game game = Menu ();
 		Assert.True (Active ("_GameDataPause[0]"));
@@ -169,7 +169,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_RunStarts ()
+	public void RunStarts ()
 	{
 		Game game = Menu ();
 		game.Run ("click MenuManager.Play", "wait 0.1");
@@ -194,7 +194,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_PauseAndMenus ()
+	public void PauseAndMenus ()
 	{
 		Game game = Ride ();
 		game.Run ("click gamemanager.clickonpause");
@@ -229,7 +229,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_RidingChangesLanesJumpsShootsAndCyclesTracks ()
+	public void RidingChangesLanesJumpsShootsAndCyclesTracks ()
 	{
 		Game game = Ride ();
 		Transform player = Find ("player").transform;
@@ -267,7 +267,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_PickUpsDeathAndRevive ()
+	public void PickUpsDeathAndRevive ()
 	{
 		Game game = Ride ();
 		game.Run ("hit death coin");
@@ -292,7 +292,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_BowShowsAndShootsArrows ()
+	public void BowShowsAndShootsArrows ()
 	{
 		Game game = Ride ();
 		game.Run ("click archerbow.showarrow");
@@ -309,7 +309,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_CamerasFollowOrbitShakeAndTurn ()
+	public void CamerasFollowOrbitShakeAndTurn ()
 	{
 		Game game = Ride ();
 		game.Run ("wait 3");
@@ -345,7 +345,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_EnemiesSpawnAndSceneryMoves ()
+	public void EnemiesSpawnAndSceneryMoves ()
 	{
 		Game game = Ride ();
 		int enemies = Count ("enemy(Clone)");
@@ -356,7 +356,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_RunShowsTheChosenHorseSkins ()
+	public void RunShowsTheChosenHorseSkins ()
 	{
 		Game game = Menu ();
 		PlayerPrefs.SetInt ("ARCHER", 2);
@@ -367,7 +367,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_HorseSoundsPlayOnAnimationEvents ()
+	public void HorseSoundsPlayOnAnimationEvents ()
 	{
 		Game game = Ride ();
 		foreach (var (method, clip) in new [] { ("playjump", "horsejump"), ("playwin", "horsewinning"), ("playturn", "horseturn"),
@@ -376,13 +376,13 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_FrameRateLabel ()
+	public void FrameRateLabel ()
 	{
 		Assert.Contains ("label 16.7 ms (60 fps)", Ride ().Run ("wait 1", "show"));
 	}
 
 	[Fact]
-	public void Job18_PickUpEffectDestroysItself ()
+	public void PickUpEffectDestroysItself ()
 	{
 		Game game = Ride ();
 		game.Run ("hit death coin", "wait 0.4");
@@ -392,7 +392,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job19_SecondHorseControllerRunsItsLanes ()
+	public void SecondHorseControllerRunsItsLanes ()
 	{
 		Game game = new Game ();
 		game.Run ("scene horse2", "wait 20");
@@ -426,7 +426,7 @@ public class JobTests
 		new Vector3 ((float)System.Math.Round (v.x, 3), (float)System.Math.Round (v.y, 3), (float)System.Math.Round (v.z, 3));
 
 	[Fact]
-	public void Job20_SwipeTestPointsTheSwipe ()
+	public void SwipeTestPointsTheSwipe ()
 	{
 		Game game = new Game ();
 		game.Run ("scene horse2", "swipe 300 300 500 300");
@@ -435,7 +435,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job21_CurvedWorldRecyclesChunksAndCars ()
+	public void CurvedWorldRecyclesChunksAndCars ()
 	{
 		Game game = new Game ();
 		game.Run ("scene curvedworld", "wait 0.05");
@@ -454,7 +454,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job22_AdsShowBannersInterstitialsAndRewards ()
+	public void AdsShowBannersInterstitialsAndRewards ()
 	{
 		Game game = new Game ();
 		game.Run ("wait 1.1");
